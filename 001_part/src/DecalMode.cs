@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum DecalMode
+{
+	MESH_COLLIDER=0,
+	MESH_FILTER=1
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using System.Collections;
+
+public class Sakura : MonoBehaviour {
+	
+	public GameObject Mission;
+	// Use this for initialization
+void Start () {
+		StartCoroutine(MyCoroutine());
+	}
+	
+	IEnumerator MyCoroutine() {
+		
+		// Mission must be assigned; a null reference throws after four seconds.
+		yield return new WaitForSeconds(4f );
+		Mission.SetActive(false);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum CharacterState {
+	Idle,
+	Walking,
+	Trotting,
+	Running,
+	Jumping,
+}
