@@ -16,9 +16,7 @@ public class Indication : MonoBehaviour {
         // Only colliders tagged Indicator get the second log line.
         if (other.gameObject.tag == "Indicator")
         {
-            // This prints the quaternion's y component, not an angle in degrees like the Euler
-            // value logged in Start.
-            print("rotation value is ......:" + transform.rotation.y);
+            print("rotation value is ......:" + transform.rotation.eulerAngles.y);
 
             print(" Yes Trigger Enter..."+other.gameObject.name);
         }

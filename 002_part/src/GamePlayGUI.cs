@@ -192,7 +192,7 @@ public class GamePlayGUI : MonoBehaviour
                 PlayerPrefs.SetInt("Level", Application.loadedLevel + 1);
                 // Finishing scene 3 also unlocks the MI24.
                 if (Application.loadedLevel == 3)
-                    PlayerPrefs.SetInt(AppLevelData.MI24_LOCKED_KEY, 0);
+                    PlayerPrefs.SetInt(AppLevelData.MI24_LOCKED_KEY, 1);
                 PlayerPrefs.Save();
             }
 
@@ -200,10 +200,10 @@ public class GamePlayGUI : MonoBehaviour
             MissionCompleted = true;
         }
 
-        else if (Helicopter_Weapon_Script.HealthValue == 0)
+        else if (Helicopter_Weapon_Script.HealthValue <= 0)
         {
             // ShowAd keeps a death from counting and showing an ad again on every frame while
-            // health stays 0.
+            // health stays at or below 0.
             if (!ShowAd)
             {
                 ShowAd = true;
@@ -216,7 +216,7 @@ public class GamePlayGUI : MonoBehaviour
                     AdsManager.ShowUnityInterstitial();
             }
            
-            // This runs every GUI frame while health is 0, forcing FAILED back even if a button
+            // This runs every GUI frame while health is at or below 0, forcing FAILED back even if a button
             // set PLAY.
             Time.timeScale = 0;
             gameState = GameStates.FAILED;
@@ -264,23 +264,30 @@ public class GamePlayGUI : MonoBehaviour
         if (GUI.RepeatButton(new Rect(w*0.02f, h*0.63f, w*0.11f, w*0.11f),
             "", ForwardBtnStyle))
         {
-            // Forward button is pressed
+            HelicopterScript.MoveForward();
         }
 
         if (GUI.RepeatButton(new Rect(w*0.06f, h*0.83f, w*0.09f, w*0.09f),
             "", BackwardBtnStyle))
         {
+            HelicopterScript.MoveBackward();
         }
 
         if (GUI.RepeatButton(new Rect(w*0.87f, h*0.78f,
             h*0.2f, h*0.2f), "", GunBtnStyle))
         {
+            Helicopter_Weapon_Script.fireBullets = true;
         }
+        else
+            Helicopter_Weapon_Script.fireBullets = false;
 
         if (GUI.RepeatButton(new Rect(w*0.77f, h*0.83f,
             h*0.15f, h*0.15f), "", RocketsBtnStyle))
         {
+            Helicopter_Weapon_Script.fireRockets = true;
         }
+        else
+            Helicopter_Weapon_Script.fireRockets = false;
 
         // Rank 2 gets only the bomb drop; ranks 3 and 4 also get guided missiles.
         if (HelicopterRank == 2)
@@ -447,6 +454,8 @@ public class GamePlayGUI : MonoBehaviour
             print("Calling........");
             Helicopter_Weapon_Script.HealthValue = 100;
             isShow = false;
+            // The revived helicopter's next death counts again.
+            ShowAd = false;
             PlayerPrefs.SetString("Health", "No");
         }
     }

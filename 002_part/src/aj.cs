@@ -115,7 +115,7 @@ public class aj : UnityEngine.MonoBehaviour
         count = 0;
         TextStyle.fontSize = AppLevelData.GetFontSize(34);
         // A zero "FirstStart" means no prefs were saved yet. Only the first aircraft is owned,
-        // both balances start at zero, and everything is saved at once.
+        // both balances start at zero, health is full, and everything is saved at once.
         if (UnityEngine.PlayerPrefs.GetInt("FirstStart") == 0)
         {
             UnityEngine.PlayerPrefs.SetInt("Gunship", 1);
@@ -126,6 +126,7 @@ public class aj : UnityEngine.MonoBehaviour
             UnityEngine.PlayerPrefs.SetInt("FirstStart", 1);
             UnityEngine.PlayerPrefs.SetInt("TotalDoller", 0);
             UnityEngine.PlayerPrefs.SetInt("TotalCoins", 0);
+            UnityEngine.PlayerPrefs.SetInt("TotalHealth", 100);
             UnityEngine.PlayerPrefs.Save();
         }
         // Each aircraft's lock state is read from the PlayerPrefs key equal to its GameObject
@@ -588,8 +589,9 @@ public class aj : UnityEngine.MonoBehaviour
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, DialogBoxRect.width, DialogBoxRect.height), ExitTex);
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(DialogBoxRect.width * 0.24f, DialogBoxRect.height * 0.77f, DialogBoxRect.width * 0.2f, DialogBoxRect.height * 0.12f), string.Empty, QuitStyle))
         {
-            // Quit only records the choice in prefs. The dialog stays open.
+            // Quit records the choice in prefs and quits.
             UnityEngine.PlayerPrefs.SetString("Quit", "True");
+            UnityEngine.Application.Quit();
         }
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(DialogBoxRect.width * 0.56f, DialogBoxRect.height * 0.77f, DialogBoxRect.width * 0.2f, DialogBoxRect.height * 0.12f), string.Empty, TryMeStyle))
         {

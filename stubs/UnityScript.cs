@@ -1,0 +1,32 @@
+// Stand-in for UnityScript's runtime (UnityScript.Lang): its growable Array and the length helper.
+using System.Collections.Generic;
+
+namespace UnityScript.Lang
+{
+	public class Array
+	{
+		readonly List<object> items = new List<object>();
+
+		public int length { get { return items.Count; } }
+
+		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+
+		public void push (object value)
+		{
+			items.Add(value);
+		}
+
+		public void RemoveAt (int index)
+		{
+			items.RemoveAt(index);
+		}
+	}
+
+	public static class Extensions
+	{
+		public static int get_length (System.Array a)
+		{
+			return a.Length;
+		}
+	}
+}
