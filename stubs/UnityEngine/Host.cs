@@ -166,11 +166,11 @@ namespace UnityEngine
 			SendAll("OnGUI");
 			foreach (Object o in destroyQueue)
 			{
-				o.destroyed = true;
 				if (o is Component c)
-					c.gameObject.components.Remove(c);
+					c.gameObject.components.RemoveAll(x => ReferenceEquals(x, c));
 				else
-					objects.Remove((GameObject)o);
+					objects.RemoveAll(x => ReferenceEquals(x, o));
+				o.destroyed = true;
 			}
 			destroyQueue.Clear();
 			Time.frameCount++;
