@@ -44,7 +44,9 @@ public class MenuTests
 	public void PlayLoadsTheLevelSelectionWithAClick ()
 	{
 		Play.Menu();
+		AudioSource click = GameObject.Find("MainMenu").audio;
 		Host.Tap(1070, 620);
+		Assert.Single(click.played);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(GameObject.Find("SelectionMenu"));
 	}

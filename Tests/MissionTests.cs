@@ -347,6 +347,11 @@ public class MissionTests
 		Assert.Equal(150, PlayerPrefs.GetInt("TotalDoller"));
 		Assert.Equal("Unity interstitial", AdsManager.Shown.Last());
 		Assert.True(Play.Drew("GamePlay/Accomplished_title"));
+		Host.Tap(650, 415);
+		Assert.Equal(3, Application.loadedLevel);
+		Host.Frame();
+		KillAll();
+		Host.Tap(640, 60);
 		Host.Tap(345, 415);
 		Assert.Equal(4, Application.loadedLevel);
 	}
