@@ -321,9 +321,10 @@ public class MissionTests
 		Host.Frame();
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(audio.mute);
+		GameObject old = GameObject.Find("Player");
 		Host.Tap(1235, 30);
 		Host.Tap(650, 415);
-		Assert.Equal(2, Application.loadedLevel);
+		Assert.True(old == null && GameObject.Find("Player") != null);
 		Host.Tap(1235, 30);
 		Host.Tap(930, 415);
 		Assert.Equal(0, Application.loadedLevel);
@@ -347,8 +348,9 @@ public class MissionTests
 		Assert.Equal(150, PlayerPrefs.GetInt("TotalDoller"));
 		Assert.Equal("Unity interstitial", AdsManager.Shown.Last());
 		Assert.True(Play.Drew("GamePlay/Accomplished_title"));
+		GameObject old = GameObject.Find("Player");
 		Host.Tap(650, 415);
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.True(old == null && Application.loadedLevel == 3);
 		Host.Frame();
 		KillAll();
 		Host.Tap(640, 60);

@@ -216,8 +216,8 @@ public class GamePlayGUI : MonoBehaviour
                     AdsManager.ShowUnityInterstitial();
             }
            
-            // This runs every GUI frame while health is at or below 0, forcing FAILED back even if a button
-            // set PLAY.
+            // This runs every GUI frame while health is at or below 0, forcing FAILED back even if
+            // a button set PLAY.
             Time.timeScale = 0;
             gameState = GameStates.FAILED;
         }

@@ -93,8 +93,7 @@ namespace UnityEngine
 
 	public enum FontStyle
 	{
-		Normal,
-		Bold
+		Normal
 	}
 
 	public class GUITexture : Behaviour

@@ -21,8 +21,6 @@ namespace UnityEngine
 		FreezePositionX = 2,
 		FreezePositionY = 4,
 		FreezePositionZ = 8,
-		FreezeRotation = 112,
-		FreezePosition = 14,
 		FreezeAll = 126
 	}
 
