@@ -104,12 +104,16 @@ public class MenuTests
 	[Fact]
 	public void StoreBrowsesAllFiveWithDetailsWeaponsAndPrices ()
 	{
-		Play.Menu();
+		Play.Reset();
+		Play.Owned("BlackHawk");
+		Play.Load(0);
+		Host.Wait(1.1f);
+		Host.Tap(NextX, ArrowY);
 		Store();
 		Assert.True(Play.Drew("Apache") && Play.Drew("StoreMenu/Gun_Icon") && !Play.Drew("StoreMenu/DropBombs_icon"));
 		Host.Tap(NextX, ArrowY);
 		Host.Frame();
-		Assert.True(Play.Drew("Black Hawk") && Play.Drew("$500") && Play.Drew("StoreMenu/DropBombs_icon") && !Play.Drew("StoreMenu/Missils_icon"));
+		Assert.True(Play.Drew("Black Hawk") && !Play.Drew("$500") && Play.Drew("StoreMenu/DropBombs_icon") && !Play.Drew("StoreMenu/Missils_icon"));
 		Assert.NotNull(GameObject.Find("BlackHawk"));
 		Host.Tap(NextX, ArrowY);
 		Host.Tap(NextX, ArrowY);
@@ -123,6 +127,7 @@ public class MenuTests
 		Host.Frame();
 		Assert.True(Play.Drew("[MainMenu/play_off]"));
 		Assert.Equal(new[] { "Gunship" }, Scenes.Aircraft.Where(a => GameObject.Find(a) != null));
+		Assert.Equal("Gunship", AppLevelData.PlayerHelicopter);
 	}
 
 	[Fact]

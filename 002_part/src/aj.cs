@@ -409,6 +409,8 @@ public class aj : UnityEngine.MonoBehaviour
             showMainMenu = true;
             Arr_Helicopters[count].SetActive(false);
             count = 0;
+            // The menu shows index 0 again, so the next scene must read that aircraft too.
+            AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
         }
         // Inside BeginGroup all rects are relative to detailsRect, so the labels below are given
         // as fractions of its size.

@@ -233,7 +233,7 @@ namespace UnityEngine
 		internal static void Draw (string kind, Rect r, string what)
 		{
 			Vector2 o = GUI.Offset();
-			Drawn.Add(kind + " (" + Text(r.x + o.x) + ", " + Text(r.y + o.y) + ", " + Text(r.width) + ", " + Text(r.height) + ") " + what);
+			Drawn.Add(kind + " (" + Text(r.x + o.x) + ", " + Text(r.y + o.y) + ", " + Text(r.width) + ", " + Text(r.height) + ") " + what.Replace("\n", "\\n"));
 		}
 
 		static string Text (float f)
