@@ -118,7 +118,8 @@ public static class Scenes
 		new GameObject("Sakura").AddComponent<Sakura>().Mission = new GameObject("Mission");
 	}
 
-	static GameObject Box (GameObject g, Vector3 position, Vector3 size)
+	/// <summary>Places the object with a box collider of that size.</summary>
+	public static GameObject Box (GameObject g, Vector3 position, Vector3 size)
 	{
 		g.transform.position = position;
 		g.AddComponent<BoxCollider>().size = size;

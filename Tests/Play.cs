@@ -85,10 +85,8 @@ public static class Play
 
 	public static GameObject Box (string name, string tag, Vector3 position, Vector3 size)
 	{
-		GameObject g = new GameObject(name);
+		GameObject g = Scenes.Box(new GameObject(name), position, size);
 		g.tag = tag;
-		g.transform.position = position;
-		g.AddComponent<BoxCollider>().size = size;
 		return g;
 	}
 }

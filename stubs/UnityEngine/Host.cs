@@ -91,9 +91,10 @@ namespace UnityEngine
 			return objects.FindAll(g => !g.destroyed && g.activeInHierarchy);
 		}
 
-		static List<MonoBehaviour> Behaviours ()
+		/// <summary>The components of one kind on the live objects, not destroyed.</summary>
+		internal static List<T> Live<T> () where T : Component
 		{
-			return Live().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+			return Live().SelectMany(g => g.components).OfType<T>().Where(c => !c.destroyed).ToList();
 		}
 
 		internal static MethodInfo Method (Type type, string name)
@@ -132,7 +133,7 @@ namespace UnityEngine
 
 		static void SendAll (string message)
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Live<MonoBehaviour>())
 				if (b.gameObject.activeInHierarchy && !b.destroyed)
 					Send(b, message);
 		}
@@ -146,7 +147,7 @@ namespace UnityEngine
 		/// <summary>One frame: Start, FixedUpdate and physics, Update, coroutines, OnGUI, then destroys and a pending load.</summary>
 		public static void Frame ()
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Live<MonoBehaviour>())
 				if (!b.started && !b.destroyed)
 				{
 					b.started = true;
@@ -159,7 +160,7 @@ namespace UnityEngine
 			}
 			SendAll("Update");
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Live<MonoBehaviour>())
 				b.RunDue();
 			Drawn.Clear();
 			GUI.Clear();

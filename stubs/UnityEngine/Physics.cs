@@ -169,17 +169,12 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		internal static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 
-		static List<Collider> Colliders ()
-		{
-			return Host.Live().SelectMany(g => g.components).OfType<Collider>().Where(c => !c.destroyed).ToList();
-		}
-
 		/// <summary>Moves the bodies, then tells both sides of each contact that begins or ends.</summary>
 		internal static void Step (float dt)
 		{
-			foreach (Rigidbody b in Host.Live().SelectMany(g => g.components).OfType<Rigidbody>().ToList())
+			foreach (Rigidbody b in Host.Live<Rigidbody>())
 				b.Step(dt);
-			List<Collider> all = Colliders();
+			List<Collider> all = Host.Live<Collider>();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
@@ -227,7 +222,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = maxDistance };
 			direction = direction.normalized;
-			foreach (Collider c in Colliders())
+			foreach (Collider c in Host.Live<Collider>())
 			{
 				float t = c.Enter(origin, direction);
 				if (t >= 0 && t <= hitInfo.distance)
@@ -248,7 +243,7 @@ namespace UnityEngine
 
 		public static Collider[] OverlapSphere (Vector3 position, float radius)
 		{
-			return Colliders().Where(c => Vector3.Distance(c.Closest(position), position) <= radius).ToArray();
+			return Host.Live<Collider>().Where(c => Vector3.Distance(c.Closest(position), position) <= radius).ToArray();
 		}
 	}
 
