@@ -86,7 +86,7 @@ public class MenuTests
 	public void ArrowsStepOverOwnedAircraftOnly ()
 	{
 		Play.Reset();
-		Play.Owned("Mi24", "Tiger");
+		Play.Owned("Mi24", "F16");
 		Play.Load(0);
 		Host.Wait(1.1f);
 		Assert.False(Play.Drew("[MainMenu/Prev_off]"));
@@ -94,8 +94,13 @@ public class MenuTests
 		Assert.Equal("Mi24", AppLevelData.PlayerHelicopter);
 		Host.Frame();
 		Assert.Equal(new[] { "Mi24" }, Scenes.Aircraft.Where(a => GameObject.Find(a) != null));
-		// Next hides at index owned - 1 = 2; Prev skips the locked BlackHawk back to the Gunship.
+		// Next skips the locked Tiger to the F16, the last owned, where it hides; Prev skips back.
+		Host.Tap(NextX, ArrowY);
+		Assert.Equal("F16", AppLevelData.PlayerHelicopter);
+		Host.Frame();
 		Assert.False(Play.Drew("[MainMenu/Next_off]"));
+		Host.Tap(PrevX, ArrowY);
+		Assert.Equal("Mi24", AppLevelData.PlayerHelicopter);
 		Host.Tap(PrevX, ArrowY);
 		Assert.Equal("Gunship", AppLevelData.PlayerHelicopter);
 		Assert.Equal(new[] { "Gunship" }, Scenes.Aircraft.Where(a => GameObject.Find(a) != null));

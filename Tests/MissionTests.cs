@@ -145,6 +145,19 @@ public class MissionTests
 		Play.Box("Hill", "Terrain", eye + (nearest.transform.position - eye) * 0.1f, new Vector3(2, 2, 2));
 		Host.Wait(0.1f);
 		Assert.False(Play.Drew("TargetLockedPoint"));
+		// Targets destroyed outright leave the list too: the locked one and its neighbour at once,
+		// then the last.
+		UnityScript.Lang.Array list = Play.Weapons.TargetObjects;
+		GameObject kept = list[0] as GameObject;
+		Object.Destroy(list[1] as GameObject);
+		Object.Destroy(list[2] as GameObject);
+		Host.Wait(0.04f);
+		Assert.Equal(1, list.length);
+		Assert.Equal(kept.transform, Helicopter_Weapon_Script.target);
+		Object.Destroy(kept);
+		Host.Wait(0.1f);
+		Assert.True(Play.Drew("Targets (3-3)"));
+		Assert.Equal(3, PlayerPrefs.GetInt("Level"));
 	}
 
 	[Fact]

@@ -65,6 +65,13 @@ public class PartsTests
 		// 1000 forward and -0.1 up, relative to its yaw, for one 0.02 s step.
 		Assert.Equal(20, missile.rigidbody.velocity.x - before.x, 3);
 		Assert.Equal(-0.002f, missile.rigidbody.velocity.y - before.y, 4);
+		// Frames drawn while paused add no thrust: one step after the resume adds one step's push.
+		Host.Tap(1235, 30);
+		Host.Wait(0.2f);
+		before = missile.rigidbody.velocity;
+		Host.Tap(345, 415);
+		Host.Wait(0.04f);
+		Assert.Equal(20, missile.rigidbody.velocity.x - before.x, 3);
 	}
 
 	[Fact]

@@ -11,10 +11,13 @@ public class SelectionTests
 		Play.Load(1);
 		Assert.Equal(new[] { "Unity interstitial", "banner" }, AdsManager.Shown);
 		// Tile 2 is locked while the saved level is 1.
-		Host.Tap(486, 270);
+		Host.Tap(486, 200);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(11, Play.Count("StoreMenu/lock"));
+		// Tile 1 stands from y 147 to 262: a touch just below it loads nothing, one near its top does.
 		Host.Tap(156, 266);
+		Assert.Equal(1, Application.loadedLevel);
+		Host.Tap(156, 160);
 		Assert.Equal(2, Application.loadedLevel);
 		Play.Load(1);
 		Host.Tap(128, 610);

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public class BlockingFenceScript : MonoBehaviour {
+    int touching;
 
 	// Use this for initialization
 	void Start () {
@@ -17,11 +18,13 @@ public class BlockingFenceScript : MonoBehaviour {
     public  void OnCollisionEnter(Collision collision)
     {
         
+            touching++;
             renderer.enabled = true;
     }
     public  void OnCollisionExit(Collision collision)
     {
-        renderer.enabled = false;
+        touching--;
+        renderer.enabled = touching > 0;
     }
 
    

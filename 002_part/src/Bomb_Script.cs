@@ -8,8 +8,8 @@ public class Bomb_Script: MonoBehaviour {
 
 
     /// <summary>
-    /// Every contact point runs the blast below, so one collision with several contacts applies the
-    /// force once per contact.
+    /// The first contact point runs the blast below, so one collision with several contacts applies
+    /// the force once.
     /// </summary>
     public  void OnCollisionEnter(Collision collision)
     {
@@ -53,6 +53,7 @@ public class Bomb_Script: MonoBehaviour {
                         radius, 3.0f);
                 }
             }
+            break;
         }
     }
 

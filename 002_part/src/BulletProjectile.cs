@@ -62,7 +62,7 @@ public class BulletProjectile : MonoBehaviour {
     {
         foreach(ContactPoint contact in collision.contacts)
         { 
-            // Both destroys are deferred, so the blast for every contact still runs this frame.
+            // Both destroys are deferred, so the blast for the first contact still runs this frame.
             Destroy(gameObject); 
             Destroy(this);
             
@@ -90,6 +90,7 @@ public class BulletProjectile : MonoBehaviour {
                         radius, 3.0f);
                 }
             }
+            break;
         }
     }
 

@@ -447,8 +447,8 @@ public class GamePlayGUI : MonoBehaviour
 
         }
         GUI.EndGroup();
-        // Health is restored once an ad is playing and a revive was asked for; the next frame then
-        // leaves FAILED state.
+        // Health is restored once an ad is playing and a revive was asked for; the next tap on the
+        // watch button then leaves FAILED state.
         if (Advertisement.isShowing == VaryOnce && isShow)
         {
             print("Calling........");

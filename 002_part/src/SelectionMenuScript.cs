@@ -45,8 +45,8 @@ public class SelectionMenuScript : MonoBehaviour {
 		BackBtnGUIStyle.hover.background=(Texture2D)Resources.Load("SelectionMenu/back_on");
 		BackBtnGUIStyle.active.background=(Texture2D)Resources.Load("SelectionMenu/back_on");
 		LoadingTex=(Texture2D)Resources.Load("SelectionMenu/Loading");
-		// Touch areas are in screen fractions, while TouchPos is measured from the menu corner, so
-		// both tables must change with any tile layout change.
+		// Touch areas are in screen fractions: x from the menu's left edge, y from the screen top,
+		// as TouchPos is measured, so both tables must change with any tile layout change.
 		BtnRects=new Rect[12];
 		BtnRects[0]=new Rect(w*0.033f,h*0.2f,w*0.15f,h*0.15f);
 		BtnRects[1]=new Rect(w*0.255f,h*0.2f,w*0.15f,h*0.15f);
@@ -80,12 +80,12 @@ public class SelectionMenuScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Holding the button shows the hover state; TouchPos flips the y axis (GUI y points down) and
-	/// subtracts the menu origin to match group coordinates.
+	/// subtracts only the menu's left edge, to match BtnRects.
 	/// </summary>
 	public virtual void OnGUI (){
 		if(Input.GetMouseButton(0)){
 			DrawHover=true;
-			TouchPos=new Vector2(Input.mousePosition.x-menuRect.x,(h-Input.mousePosition.y)-menuRect.y);
+			TouchPos=new Vector2(Input.mousePosition.x-menuRect.x,h-Input.mousePosition.y);
 		}else{
 			DrawHover=false;
 		}

@@ -308,9 +308,9 @@ public class aj : UnityEngine.MonoBehaviour
             }
             AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
         }
-        // Next is hidden at index length - locked - 1. For example, five aircraft with two locked
-        // hides it at index 2. It steps forward, skipping locked ones and wrapping past 4 to 0.
-        if (count != UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters) - LockedArray.Count - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
+        // Next is hidden when no owned aircraft lies above count. It steps forward, skipping
+        // locked ones.
+        if (System.Linq.Enumerable.Any(System.Linq.Enumerable.Range(count + 1, 4 - count), i => !islocked(i)) && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
         {
             if (count < 4)
             {

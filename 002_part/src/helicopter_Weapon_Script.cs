@@ -219,7 +219,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 	/// </summary>
 	public virtual void  UpdateTargetObjects ()
 	{
-		for (int i = 0; i < TargetObjects.length; i++)
+		for (int i = TargetObjects.length - 1; i >= 0; i--)
 			if ((TargetObjects[i] as GameObject) == null || (TargetObjects[i] as GameObject).CompareTag("Finish"))
 				TargetObjects.RemoveAt(i);
 	}
@@ -227,10 +227,12 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 	/// <summary>
 	/// One bubble pass over screen distance to the crosshair. On each pair, the closer entry is
 	/// moved to the higher index, so the last entry ends up nearest. With two or more entries
-	/// selectedIndex ends at length - 1; with one entry it stays 0.
+	/// selectedIndex ends at length - 1; with one entry it stays 0. Destroyed and retagged entries
+	/// are dropped first, so the pass and the HUD count see only live targets.
 	/// </summary>
 	public virtual IEnumerator  UpdateCrosshair ()
 	{
+		UpdateTargetObjects();
 		Vector2 Pos;
 		Pos.x = CrossHairPos.x;
 		// WorldToScreenPoint has a bottom-left origin and GUI a top-left one, so y is flipped.
@@ -273,6 +275,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 			}
 			else
 			{
+				targetDistance = distance2;
 				selectedIndex = i + 1;
 
 			}

@@ -11,10 +11,9 @@ public class MissileHit : MonoBehaviour
 		target = GameObject.Find("mrap_cougar4x4_veh");
 	}
 	
-	public virtual void  Update ()
+	public virtual void  FixedUpdate ()
 	{
-		// Force is added per rendered frame, not per physics step, so total thrust scales with
-		// frame rate.
+		// Force is added per physics step, so total thrust does not depend on frame rate.
 		transform.rigidbody.AddRelativeForce(0,- 0.1f,1000);
 	}
 	
