@@ -20,7 +20,7 @@ public static class Scenes
 	{
 		GameObject menu = new GameObject("MainMenu");
 		menu.AddComponent<AudioSource>();
-		aj script = menu.AddComponent<aj>();
+		MainMenuScript script = menu.AddComponent<MainMenuScript>();
 		script.Arr_Helicopters = new GameObject[Aircraft.Length];
 		for (int i = 0; i < Aircraft.Length; i++)
 			script.Arr_Helicopters[i] = new GameObject(Aircraft[i]);
@@ -86,7 +86,7 @@ public static class Scenes
 		bomb.AddComponent<Bomb_Script>().explosion_prefab = explosion;
 		weapons.AlliedJetFighter_Prefab = Host.Prefab("AlliedJetFighter");
 		weapons.AlliedJetFighter_Prefab.AddComponent<AudioSource>();
-		weapons.AlliedJetFighter_Prefab.AddComponent<n>().Bomb_prefab = bomb;
+		weapons.AlliedJetFighter_Prefab.AddComponent<AlliedJetFighter_Script>().Bomb_prefab = bomb;
 		Helicopter_Script flight = player.AddComponent<Helicopter_Script>();
 		player.AddComponent<Indication>();
 		foreach (string name in Aircraft)

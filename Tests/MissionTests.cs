@@ -223,7 +223,7 @@ public class MissionTests
 	public void BombExplodesOnceAndBlastsWithinFifteen ()
 	{
 		Play.Mission();
-		GameObject prefab = Play.Weapons.AlliedJetFighter_Prefab.GetComponent<n>().Bomb_prefab;
+		GameObject prefab = Play.Weapons.AlliedJetFighter_Prefab.GetComponent<AlliedJetFighter_Script>().Bomb_prefab;
 		// Dropped where a soldier stands on the ground: two contacts at once.
 		GameObject bomb = (GameObject)Object.Instantiate(prefab, new Vector3(6, 0, 56), Quaternion.identity);
 		Host.Frame();

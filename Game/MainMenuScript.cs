@@ -1,5 +1,5 @@
 [System.Serializable]
-public class aj : UnityEngine.MonoBehaviour
+public class MainMenuScript : UnityEngine.MonoBehaviour
 {
     private int w;
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Flies a jet from JetStartingPos over the crosshair target to JetEndPos, dropping up to ten bombs
 /// near the target, then destroys itself.
 /// </summary>
-public class n : MonoBehaviour
+public class AlliedJetFighter_Script : MonoBehaviour
 {
     Transform mTransform;
     Transform StartingPos;
