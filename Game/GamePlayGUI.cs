@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using System.Collections;
@@ -55,8 +54,7 @@ public class GamePlayGUI : MonoBehaviour
         // Rank picks which extra weapon buttons are shown; it assumes the chosen helicopter has an
         // entry in HelicoptersRank.
         HelicopterRank =
-            RuntimeServices.UnboxInt32(
-                AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter]);
+            (int)AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter];
 
         // Button sizes use screen height and positions mix width and height, so the layout shifts
         // with aspect ratio.

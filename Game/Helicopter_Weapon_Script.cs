@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Helicopter_Weapon_Script : MonoBehaviour
@@ -130,7 +129,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 		weapon_Fire_Delay = 0.1f;
 		Bomb_Fire_Delay = 0.3f;
 		// Only rank 2 draws the missile lock marker in OnGUI.
-		HelicopterRank = RuntimeServices.UnboxInt32(AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter]);
+		HelicopterRank = (int)AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter];
 		
 		w = Screen.width;
 		h = Screen.height;

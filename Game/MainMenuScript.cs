@@ -142,7 +142,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
         }
         // Only the aircraft at index count stays visible. With count at 0 this is the aircraft
         // owned from the first start.
-        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters); i++)
+        for (int i = 0; i < Arr_Helicopters.Length; i++)
         {
             if (i != count)
             {
@@ -295,7 +295,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
                 }
             }
             // Only the new selection is active, and its name is published for the next scene.
-            for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters); i++)
+            for (int i = 0; i < Arr_Helicopters.Length; i++)
             {
                 if (i != count)
                 {
@@ -331,7 +331,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
                     count = 0;
                 }
             }
-            for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters); i++)
+            for (int i = 0; i < Arr_Helicopters.Length; i++)
             {
                 if (i != count)
                 {
@@ -368,14 +368,14 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
         }
         // The weapon icon set depends on the rank stored for the aircraft's name. Ranks 4 and 5
         // share one layout. Any other rank shows no icons.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[(object)Arr_Helicopters[count].name], 1))
+        if ((int)AppLevelData.HelicoptersRank[Arr_Helicopters[count].name] == 1)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.71f, h * 0.81f, h * 0.12f, h * 0.12f), RocketsTex);
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.82f, h * 0.81f, h * 0.12f, h * 0.12f), GunTex);
         }
         else
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[(object)Arr_Helicopters[count].name], 2))
+            if ((int)AppLevelData.HelicoptersRank[Arr_Helicopters[count].name] == 2)
             {
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.655f, h * 0.81f, h * 0.12f, h * 0.12f), DropBombsTex);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.765f, h * 0.81f, h * 0.12f, h * 0.12f), RocketsTex);
@@ -383,7 +383,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[(object)Arr_Helicopters[count].name], 3))
+                if ((int)AppLevelData.HelicoptersRank[Arr_Helicopters[count].name] == 3)
                 {
                     UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.765f, h * 0.73f, h * 0.12f, h * 0.12f), MissilesTex);
                     UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.655f, h * 0.86f, h * 0.12f, h * 0.12f), DropBombsTex);
@@ -392,7 +392,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[(object)Arr_Helicopters[count].name], 4) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[(object)Arr_Helicopters[count].name], 5))
+                    if ((int)AppLevelData.HelicoptersRank[Arr_Helicopters[count].name] == 4 || (int)AppLevelData.HelicoptersRank[Arr_Helicopters[count].name] == 5)
                     {
                         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.71f, h * 0.73f, h * 0.12f, h * 0.12f), MissilesTex);
                         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.82f, h * 0.73f, h * 0.12f, h * 0.12f), BigMissileTex);
@@ -556,7 +556,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
             {
                 count--;
             }
-            for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters); i++)
+            for (int i = 0; i < Arr_Helicopters.Length; i++)
             {
                 if (i != count)
                 {
@@ -565,13 +565,13 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
             }
         }
         // Next is hidden on the last index, so count never passes 4 here.
-        if (count != UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters) - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
+        if (count != Arr_Helicopters.Length - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
         {
             if (count < 4)
             {
                 count++;
             }
-            for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)Arr_Helicopters); i++)
+            for (int i = 0; i < Arr_Helicopters.Length; i++)
             {
                 if (i != count)
                 {

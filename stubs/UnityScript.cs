@@ -1,4 +1,4 @@
-// Stand-in for UnityScript's runtime (UnityScript.Lang): its growable Array and the length helper.
+// Stand-in for UnityScript's runtime (UnityScript.Lang): its growable Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -19,14 +19,6 @@ namespace UnityScript.Lang
 		public void RemoveAt (int index)
 		{
 			items.RemoveAt(index);
-		}
-	}
-
-	public static class Extensions
-	{
-		public static int get_length (System.Array a)
-		{
-			return a.Length;
 		}
 	}
 }
