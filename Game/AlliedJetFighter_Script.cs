@@ -89,12 +89,12 @@ public class AlliedJetFighter_Script : MonoBehaviour
                 // e.g. bomb 4 lands at +3.96 right and +3.6 forward.
                 if (Bomb_Count % 2 == 0)
                     Instantiate(Bomb_prefab,
-                        mTransform.position + Vector3.up*-2f + Vector3.right*(float) Bomb_Count*0.99f +
-                        Vector3.forward*(float) Bomb_Count*0.9f, transform.rotation);
+                        mTransform.position + Vector3.up*-2f + Vector3.right*Bomb_Count*0.99f +
+                        Vector3.forward*Bomb_Count*0.9f, transform.rotation);
                 else
                     Instantiate(Bomb_prefab,
-                        mTransform.position + Vector3.up*0f + Vector3.right*(float) Bomb_Count*-0.99f +
-                        Vector3.forward*(float) Bomb_Count*0.9f, transform.rotation);
+                        mTransform.position + Vector3.up*0f + Vector3.right*Bomb_Count*-0.99f +
+                        Vector3.forward*Bomb_Count*0.9f, transform.rotation);
                 Bomb_Count++;
             }
         }

@@ -406,7 +406,6 @@ public class GamePlayGUI : MonoBehaviour
 
     public virtual void FailedDialog()
     {
-        var VaryOnce = true;
         GUI.DrawTexture(new Rect(0, 0, w, h), DialogBgTex);
 
         GUI.BeginGroup(DialogBoxRect);
@@ -447,7 +446,7 @@ public class GamePlayGUI : MonoBehaviour
         GUI.EndGroup();
         // Health is restored once an ad is playing and a revive was asked for; the next tap on the
         // watch button then leaves FAILED state.
-        if (Advertisement.isShowing == VaryOnce && isShow)
+        if (Advertisement.isShowing && isShow)
         {
             print("Calling........");
             Helicopter_Weapon_Script.HealthValue = 100;

@@ -112,7 +112,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 	{
 		mTransform = transform;
 		
-		AppLevelData a = AppLevelData.GetInstance();
+		AppLevelData.GetInstance();
 	}
 	
 	public virtual void  Start ()
@@ -120,12 +120,12 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 		// Statics outlive scene loads, so they are reset here on every level start.
 		Allied = false;
 		BattelShip = false;
-		HealthValue = (float)(PlayerPrefs.GetInt("TotalHealth"));
+		HealthValue = PlayerPrefs.GetInt("TotalHealth");
 
 		ShowAd = false;
 		AppLevelData.doller = 0;
 			
-		TextGUISTyle.font =  (Resources.Load("grandnational")) as Font;
+		TextGUISTyle.font = Resources.Load("grandnational") as Font;
 		weapon_Fire_Delay = 0.1f;
 		Bomb_Fire_Delay = 0.3f;
 		// Only rank 2 draws the missile lock marker in OnGUI.
@@ -462,7 +462,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 		
 		GUI.Label(new Rect(w * 0.805f, h * 0.1f, w * 0.18f, w* 0.02f), "Doller $" + AppLevelData.doller, TextGUISTyle);
 
-		GUI.DrawTexture(new Rect(CrossHairPos.x - Screen.width * 0.05f * 0.4f, h - CrossHairPos.y + h*0 - Screen.width*0.04f*0.1f, Screen.width * 0.04f, Screen.width * 0.04f), CrossHairTex);
+		GUI.DrawTexture(new Rect(CrossHairPos.x - Screen.width * 0.05f * 0.4f, h - CrossHairPos.y - Screen.width*0.04f*0.1f, Screen.width * 0.04f, Screen.width * 0.04f), CrossHairTex);
 		if (TargetVisible && !(targetDistance > minTargetDistance))
 			if (HelicopterRank == 2)
 		{

@@ -65,7 +65,6 @@ public class HomingMissile_Script : MonoBehaviour
 		if (collision.gameObject.tag == targetTag || !collision.gameObject.tag.Equals("Terrain"))
 		{
 			
-			SmoothFollow SF = (SmoothFollow)GameObject.Find("main_Camera").GetComponent("SmoothFollow");
 			AudioSource.PlayClipAtPoint(clip, collision.transform.position);
 			Instantiate(explosion_Prefab, collision.collider.transform.position, transform.rotation);
 			// Emission is stopped before the missile is destroyed.

@@ -99,7 +99,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
     {
         // Resets any time scaling left behind by another scene so the tweens and menu timing run
         // at normal speed.
-        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.Time.timeScale = 1;
         // Start clears the quit flag; only the Quit button in the exit dialog sets it back to
         // "True".
         UnityEngine.PlayerPrefs.SetString("Quit", "Fasle");
@@ -168,7 +168,6 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool showing = true;
         Arr_Helicopters[count].SetActive(true);
         // Escape opens the exit dialog and first requests a Unity interstitial.
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
@@ -180,7 +179,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
         }
         // On the first frame with no Unity ad on screen after Escape, an AdMob interstitial is
         // requested once, and isExit is cleared so it is not asked for again.
-        if (UnityEngine.Advertisements.Advertisement.isShowing != showing && isExit)
+        if (!UnityEngine.Advertisements.Advertisement.isShowing && isExit)
         {
             AdsManager.ShowAdmobInterstitial();
             isExit = false;
@@ -212,7 +211,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
     {
         // Background and title widths scale with screen height, not width, to keep their aspect on
         // any screen ratio.
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)w * 0, h * 0.86f, h * 1.8f, h * 0.11f), MainMenuBg);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, h * 0.86f, h * 1.8f, h * 0.11f), MainMenuBg);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.12f, h * 0.125f, h * 0.98f, h * 0.225f), Title);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.773f, h * 0.04f, h * 0.353f, h * 0.05f), TextBg);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(w * 0.773f, h * 0.11f, h * 0.353f, h * 0.05f), TextBg);
