@@ -457,7 +457,7 @@ public class GamePlayGUI : MonoBehaviour
         }
     }
 
-    public IEnumerator Orochimaru()
+    public IEnumerator ClearLightAfterDelay()
     {
         yield return new WaitForSeconds(2);
         print("Yeild Occur.....");

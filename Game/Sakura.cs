@@ -6,10 +6,10 @@ public class Sakura : MonoBehaviour {
 	public GameObject Mission;
 	// Use this for initialization
 void Start () {
-		StartCoroutine(MyCoroutine());
+		StartCoroutine(HideMission());
 	}
 	
-	IEnumerator MyCoroutine() {
+	IEnumerator HideMission() {
 		
 		// Mission must be assigned; a null reference throws after four seconds.
 		yield return new WaitForSeconds(4f );
