@@ -19,11 +19,10 @@ public class BulletProjectile : MonoBehaviour {
             GameObject.FindGameObjectWithTag("Player").GetComponent("Helicopter_Weapon_Script"
             ) as Helicopter_Weapon_Script;
         targetPos = HelicopterWeaponScript.CrossHairTargetPos;
-                                                                                   // Targets closer than 300 units get there in 0.2 s
-                                                                                   // instead of 0.4 s; squared lengths avoid a square
-                                                                                   // root.
-                                                                                   if ( (targetPos - transform.position).sqrMagnitude < 300*300)
-        TimeToTarget = 0.2f;
+        // Targets closer than 300 units get there in 0.2 s instead of 0.4 s; squared lengths avoid
+        // a square root.
+        if ( (targetPos - transform.position).sqrMagnitude < 300*300)
+            TimeToTarget = 0.2f;
         Vector3 v2 = calculateBestThrowSpeed(transform.position, targetPos, TimeToTarget);
 
         // VelocityChange sets the launch speed directly, ignoring mass.
