@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 12: the main menu (MainMenuScript), its store and its exit dialog.</summary>
+/// <summary>The main menu (MainMenuScript), its store and its exit dialog.</summary>
 public class MenuTests
 {
 	const float NextX = 1150, PrevX = 128, ArrowY = 360;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 to 31: a mission as GamePlayGUI and Helicopter_Weapon_Script run it.</summary>
+/// <summary>A mission as GamePlayGUI and Helicopter_Weapon_Script run it.</summary>
 public class MissionTests
 {
 	static void Die ()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 32 to 38: the smaller scripts of the missions and the back key.</summary>
+/// <summary>The smaller scripts of the missions and the back key.</summary>
 public class PartsTests
 {
 	[Fact]

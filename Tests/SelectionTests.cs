@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 and 14: the twelve-tile and eight-tile level selections.</summary>
+/// <summary>The twelve-tile and eight-tile level selections.</summary>
 public class SelectionTests
 {
 	[Fact]
